@@ -1,0 +1,5 @@
+namespace Common.Defs {
+
+    public class StringTableDef {
+    }
+}

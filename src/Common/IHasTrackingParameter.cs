@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Common {
+
+    public interface IHasTrackingParameter {
+
+        Dictionary<string, object> GetTrackingParameter();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Models {
+
+    public interface IObservable {
+
+        int version { get; }
+    }
+}

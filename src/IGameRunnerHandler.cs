@@ -1,0 +1,11 @@
+namespace Hover {
+
+    public interface IGameRunnerHandler {
+
+        void GetCoin();
+
+        void ReachGoal();
+
+        void Die();
+    }
+}
