@@ -33,9 +33,10 @@ namespace Player {
             string shown = "";
             while(true)
             {
-                if(Shown() != shown)
+                string now = Shown();
+                if(now != shown)
                 {
-                    shown = Shown();
+                    shown = now;
                     foreach(var view in State.current.views)
                     {
                         Console.WriteLine("=== " + view.name + "\n  " + string.Join("\n  ", view.Describe()));

@@ -24,9 +24,9 @@ namespace UnityEngine {
         public static T Load<T>(string path) where T : Object
         {
             string name = Path.GetFileName(path);
-            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
             if(typeof(T) == typeof(TextAsset))
             {
+                string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".json");
                 return File.Exists(file) ? new TextAsset { text = File.ReadAllText(file) } as T : null;
             }
             if(typeof(T) == typeof(AudioClip))
