@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Common;
 using Common.Models;
-using ST = Common.Defs.StringTableDef;
-using LT = Common.Defs.LangDef;
 using Defs = Hover.Defs;
 using UserData = Hover.Models.UserModel;
 using Result = Hover.Models.Result;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ST = Common.Defs.StringTableDef;
 using LT = Common.Defs.LangDef;
 using Common;
 using Common.Models;

@@ -6,8 +6,6 @@ using Common.Models;
 using Common.ViewBinding;
 using Defs = Hover.Defs;
 using Definition = Common.Defs.Def<Hover.Defs.WorldDef>;
-using EM = Common.Defs.EmblemSetDef;
-using ST = Common.Defs.StringTableDef;
 using UserData = Hover.Models.UserModel;
 using UnityEngine;
 

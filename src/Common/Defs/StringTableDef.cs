@@ -1,5 +1,0 @@
-namespace Common.Defs {
-
-    public class StringTableDef {
-    }
-}
