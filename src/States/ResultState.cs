@@ -132,7 +132,7 @@ namespace Hover.States {
         public void Retry()
         {
             Sounds.Forward.Play();
-            this.FadeOutAndSwitch(Create<Hover.States.GameState>(x=>x.Init(stage)));
+            this.FadeOutAndSwitch(Create<GameState>(x=>x.Init(stage)));
         }
 
         public void GoNext()

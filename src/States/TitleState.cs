@@ -37,9 +37,7 @@ namespace Hover.States {
         public void SinglePlay()
         {
             Sounds.Forward.Play();
-            {
-                this.FadeOutAndSwitch(Create<Hover.States.WorldSelectState>());
-            }
+            this.FadeOutAndSwitch(Create<WorldSelectState>());
         }
     }
 }

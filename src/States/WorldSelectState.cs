@@ -101,7 +101,7 @@ namespace Hover.States {
         void SelectWorld(WorldInfo info)
         {
             Sounds.Forward.Play();
-            this.FadeOutAndSwitch(Create<Hover.States.StageSelectState>(x=>x.Init(info.world)));
+            this.FadeOutAndSwitch(Create<StageSelectState>(x=>x.Init(info.world)));
         }
     }
 }
