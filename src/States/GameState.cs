@@ -143,8 +143,7 @@ namespace Hover.States {
             // touching the runner.
             yield return 0;
 
-            var stg = Common.Util.Load<Stage>(stage.resource);
-            game.StartGame(stg, stage.variation, stage.timeLimit, this);
+            game.StartGame(Common.Util.Load<Stage>(stage.resource), stage.variation, stage.timeLimit, this);
 
             Show<View>(View<View>("GameView", this));
         }
@@ -159,14 +158,14 @@ namespace Hover.States {
 
                 // Hundredths of a second left. A 30 s limit with 12.5 s used gives 1750. Overtime
                 // clamps to 0.
-                int s = (int)Mathf.Max((stage.timeLimit - game.timeElapsed) * 100f, 0f);
-                Result r = new Result(stage, cleared, game.timedUp, s);
+                int score = (int)Mathf.Max((stage.timeLimit - game.timeElapsed) * 100f, 0f);
+                Result result = new Result(stage, cleared, game.timedUp, score);
 
                 // Recorded before the switch, so ResultState already sees best-score and
                 // first-clear flags.
-                UserData.current.FinishStage(r);
+                UserData.current.FinishStage(result);
 
-                StartCoroutine(SwitchToNext(r));
+                StartCoroutine(SwitchToNext(result));
             }
         }
 

@@ -138,10 +138,10 @@ namespace Hover.States {
         public void GoNext()
         {
             Sounds.Forward.Play();
-            var stg = stage.next;
-            if(stg != null)
+            var next = stage.next;
+            if(next != null)
             {
-                this.FadeOutAndSwitch(Create<GameState>(x=>x.Init(stg)));
+                this.FadeOutAndSwitch(Create<GameState>(x=>x.Init(next)));
             }
             else
             {
